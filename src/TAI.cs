@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 //manages the TAI archive (of new texture data)
 namespace synMoveUV
@@ -69,7 +70,7 @@ namespace synMoveUV
 
                     // A field that fails to parse leaves that member at 0 but the entry is still
                     // kept, so a malformed file can hold partly filled entries.
-                    if (float.TryParse(LineElements[4], out ConvertedElement))
+                    if (float.TryParse(LineElements[4], CultureInfo.InvariantCulture, out ConvertedElement))
                     {
                         Textures[ElementCount].WidthOffset = ConvertedElement;
                     }
@@ -78,7 +79,7 @@ namespace synMoveUV
                         _Error = true;
                     }
 
-                    if (float.TryParse(LineElements[5], out ConvertedElement))
+                    if (float.TryParse(LineElements[5], CultureInfo.InvariantCulture, out ConvertedElement))
                     {
                         Textures[ElementCount].HeightOffset = ConvertedElement;
                     }
@@ -87,7 +88,7 @@ namespace synMoveUV
                         _Error = true;
                     }
 
-                    if (float.TryParse(LineElements[7], out ConvertedElement))
+                    if (float.TryParse(LineElements[7], CultureInfo.InvariantCulture, out ConvertedElement))
                     {
                         Textures[ElementCount].Width = ConvertedElement;
                     }
@@ -96,7 +97,7 @@ namespace synMoveUV
                         _Error = true;
                     }
 
-                    if (float.TryParse(LineElements[8], out ConvertedElement))
+                    if (float.TryParse(LineElements[8], CultureInfo.InvariantCulture, out ConvertedElement))
                     {
                         Textures[ElementCount].Height = ConvertedElement;
                     }

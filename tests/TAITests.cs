@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -23,7 +24,11 @@ namespace synMoveUV
         [Fact]
         public void LoadReadsEntriesAndSkipsCommentsAndEmptyLines()
         {
+            //a comma-decimal locale must not change how the numbers are read
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             TAI tai = Load("# comment", "", "Old.DDS,New.DDS,9,9,0.25,0.5,9,0.75,1", "", "a.dds,b.dds,9,9,1,2,9,3,4");
+            CultureInfo.CurrentCulture = culture;
 
             Assert.False(tai.Malformed);
             Assert.Equal(2, tai.NoOfTextures);
